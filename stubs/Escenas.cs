@@ -30,7 +30,7 @@ public static class Escenas
 	}
 
 	// Un GUITexture en el centro de la pantalla (posicion en coordenadas de la vista)
-	static GUITexture Textura(string nombre, Texture2D textura)
+	static GUITexture Panel(string nombre, Texture2D textura)
 	{
 		GameObject objeto = new GameObject(nombre);
 		objeto.transform.position = new Vector3(0.5f, 0.5f, 0);
@@ -44,14 +44,14 @@ public static class Escenas
 	static void Logo()
 	{
 		Camara(0, 5);
-		Textura("Logo", Textura("Logo")).gameObject.AddComponent<LogoScript>();
+		Panel("Logo", Textura("Logo")).gameObject.AddComponent<LogoScript>();
 		GameObject stats = new GameObject("Stats");
 		stats.AddComponent<StatsScripts>();
 		stats.AddComponent<LoadScript>();
 		GameObject anuncios = new GameObject("Anuncios");
 		anuncios.AddComponent<IniciarAdBuddizScript>();
 		anuncios.AddComponent<AdvertisementManager>();
-		Textura("OcultarPubli", Textura("OcultarPubli")).gameObject.AddComponent<OcultarPubliScript>();
+		Panel("OcultarPubli", Textura("OcultarPubli")).gameObject.AddComponent<OcultarPubliScript>();
 	}
 
 	static void MenuInicial()
@@ -67,7 +67,7 @@ public static class Escenas
 	static void Tutorial()
 	{
 		Camara(0, 5);
-		TutorialScript tutorial = Textura("Tutorial", null).gameObject.AddComponent<TutorialScript>();
+		TutorialScript tutorial = Panel("Tutorial", null).gameObject.AddComponent<TutorialScript>();
 		tutorial.imagenes = Enumerable.Range(1, 5).Select(i => Textura("Tutorial" + i)).ToArray();
 		tutorial.boton = Sonido("boton");
 	}
@@ -77,6 +77,7 @@ public static class Escenas
 		Camara(0, 5);
 		new GameObject("GuardaCarga").AddComponent<GuardaCarga>();
 	}
+
 	// Una caja 3D hija de la camara, donde CameraScript lanza los toques
 	static GameObject Zona(GameObject camara, string nombre, float x, float y, float z, float ancho, float alto)
 	{
@@ -173,13 +174,13 @@ public static class Escenas
 		weapon.posicionDisparo = new Vector3(1, 0, 0);
 		LagrimasScript lagrimas = player.AddComponent<LagrimasScript>();
 		lagrimas.lagrimas = 20;
-		lagrimas.cantidadLagrimas = Textura("Lagrimas", null);
+		lagrimas.cantidadLagrimas = Panel("Lagrimas", null);
 		lagrimas.numeros = numeros;
 		HealthScript health = player.AddComponent<HealthScript>();
 		health.isEnemy = false;
 		health.hp = 10;
 		VidasScript vidas = player.AddComponent<VidasScript>();
-		vidas.cantidadVidas = Textura("Vidas", null);
+		vidas.cantidadVidas = Panel("Vidas", null);
 		vidas.numeros = numeros;
 		DistanceScript distance = player.AddComponent<DistanceScript>();
 		GameObject kilometraje = new GameObject("Kilometraje");
