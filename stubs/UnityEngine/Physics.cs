@@ -53,12 +53,13 @@ namespace UnityEngine
 		public static void Contactos()
 		{
 			List<BoxCollider2D> cajas = Motor.objetos.Where(o => o.activeInHierarchy).SelectMany(o => o.componentes.OfType<BoxCollider2D>()).Where(c => c.enabled).ToList();
+			Bounds[] zonas = cajas.Select(c => c.Zona()).ToArray();												//una vez por caja, no por par
 			HashSet<(Collider2D, Collider2D)> ahora = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < cajas.Count; i++)
 			{
 				for (int j = i + 1; j < cajas.Count; j++)
 				{
-					if (cajas[i].Toca(cajas[j]) && ahora.Add((cajas[i], cajas[j])) && !tocando.Contains((cajas[i], cajas[j])))
+					if (Solapan(zonas[i], zonas[j]) && ahora.Add((cajas[i], cajas[j])) && !tocando.Contains((cajas[i], cajas[j])))
 					{
 						Avisar(cajas[i], cajas[j]);
 						Avisar(cajas[j], cajas[i]);
@@ -66,6 +67,11 @@ namespace UnityEngine
 				}
 			}
 			tocando = ahora;
+		}
+
+		static bool Solapan(Bounds a, Bounds b)
+		{
+			return Math.Abs(a.center.x - b.center.x) < a.extents.x + b.extents.x && Math.Abs(a.center.y - b.center.y) < a.extents.y + b.extents.y;
 		}
 
 		static void Avisar(Collider2D a, Collider2D b)
@@ -82,11 +88,11 @@ namespace UnityEngine
 	{
 		public Vector2 size = new Vector2(1, 1);
 
-		public bool Toca(BoxCollider2D otra)
+		// La caja en el mundo: su tamaño por la escala, centrada en el objeto
+		public Bounds Zona()
 		{
-			Vector3 a = transform.position, b = otra.transform.position, sa = transform.lossyScale, sb = otra.transform.lossyScale;
-			return Math.Abs(a.x - b.x)*2 < Math.Abs(size.x*sa.x) + Math.Abs(otra.size.x*sb.x)
-				&& Math.Abs(a.y - b.y)*2 < Math.Abs(size.y*sa.y) + Math.Abs(otra.size.y*sb.y);
+			Vector3 s = transform.lossyScale;
+			return new Bounds(transform.position, new Vector3(Math.Abs(size.x*s.x), Math.Abs(size.y*s.y), 0));
 		}
 	}
 }
