@@ -27,12 +27,15 @@ namespace UnityEngine
 		// Se destruye al final del fotograma, o pasados esos segundos de tiempo escalado
 		public static void Destroy(Object obj, float t = 0) { Motor.destrucciones.Add(new Motor.Destruccion { objeto = obj, tiempo = t }); }
 
+		// El objeto mismo, o el de un componente
+		static GameObject ObjetoDe(Object obj) { return (obj as GameObject) ?? ((Component)obj).gameObject; }
+
 		// Un componente guarda su objeto, y con el a sus hijos, al cargar otro nivel
-		public static void DontDestroyOnLoad(Object obj) { ((obj as GameObject) ?? ((Component)obj).gameObject).guardar = true; }
+		public static void DontDestroyOnLoad(Object obj) { ObjetoDe(obj).guardar = true; }
 
 		public static Object Instantiate(Object original)
 		{
-			GameObject origen = (original as GameObject) ?? ((Component)original).gameObject;
+			GameObject origen = ObjetoDe(original);
 			GameObject copia = origen.Clonar(null);
 			foreach (MonoBehaviour m in copia.GetComponentsInChildren<MonoBehaviour>())
 			{
@@ -44,7 +47,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			Object copia = Instantiate(original);
-			Transform t = ((copia as GameObject) ?? ((Component)copia).gameObject).transform;
+			Transform t = ObjetoDe(copia).transform;
 			t.position = position;
 			t.rotation = rotation;
 			return copia;
