@@ -182,7 +182,7 @@ public class MenuScript : MonoBehaviour {
 
 		// Escape on the start page quits, while on the statistics and objectives pages it only
 		// returns here.
-		if(Input.GetKeyDown(KeyCode.Escape))																		//Si aprietas la tecla escape
+		if(Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Escape)						//Si aprietas la tecla escape
 		{
 			Application.Quit();																						//sale del juego y en android si le das al boton atras te saledel juego
 		}
@@ -254,7 +254,7 @@ public class MenuScript : MonoBehaviour {
 			paginaActual = Menus.Inicio;																			//cambiara a la ptra pagina el su caso estadisticas y se dejara de mostrar la actual en este caso inicio
 		}
 
-		if(Input.GetKeyDown(KeyCode.Escape))																		//Si aprietas la tecla escape
+		if(Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Escape)						//Si aprietas la tecla escape
 		{
 			paginaActual = Menus.Inicio;																			//volvemos al menu principal
 		}
@@ -364,7 +364,7 @@ public class MenuScript : MonoBehaviour {
 			paginaActual = Menus.Inicio;																			//cambiara a la ptra pagina el su caso estadisticas y se dejara de mostrar la actual en este caso inicio
 		}
 
-		if(Input.GetKeyDown(KeyCode.Escape))																		//Si aprietas la tecla escape
+		if(Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Escape)						//Si aprietas la tecla escape
 		{
 			paginaActual = Menus.Inicio;																			//volvemos al menu principal
 		}

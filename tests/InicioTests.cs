@@ -87,7 +87,9 @@ public class InicioTests
 		Assert.Contains("Label \"9\" (366, 200, 130, 30)", pagina);
 		Assert.Contains("Button \"PLAY\"", Juego.Ordenes("click 590 340", "wait 0.1", "screen"));
 		Juego.Ordenes("click 320 120", "wait 0.1");
-		Assert.Contains("Button \"PLAY\"", Juego.Ordenes("key Escape", "wait 0.1", "screen"));
+		string vuelta = Juego.Ordenes("key Escape", "wait 0.1", "screen");
+		Assert.Contains("Button \"PLAY\"", vuelta);
+		Assert.DoesNotContain("Application.Quit", vuelta);
 	}
 
 	[Fact]
@@ -97,7 +99,9 @@ public class InicioTests
 		Assert.Contains("las lagrimas...\n¡Y muchas mas novedades!", pagina);
 		Assert.Contains("Button \"PLAY\"", Juego.Ordenes("click 590 340", "wait 0.1", "screen"));
 		Juego.Ordenes("click 320 210", "wait 0.1");
-		Assert.Contains("Button \"PLAY\"", Juego.Ordenes("key Escape", "wait 0.1", "screen"));
+		string vuelta = Juego.Ordenes("key Escape", "wait 0.1", "screen");
+		Assert.Contains("Button \"PLAY\"", vuelta);
+		Assert.DoesNotContain("Application.Quit", vuelta);
 	}
 
 	[Fact]

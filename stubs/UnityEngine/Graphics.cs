@@ -1,8 +1,8 @@
 /*
  * Stand-in for Unity's engine: what is seen and heard. An orthographic Camera and the view test
- * (GeometryUtility), sprites with their bounds, GUIText and GUITexture, the immediate-mode GUI
- * (which keeps every draw of the frame so that the host can print the screen), and the assets
- * (Sprite, Texture2D, AudioClip, GUISkin, ParticleSystem), which hold only a name.
+ * (GeometryUtility), sprites with their bounds, GUIText and GUITexture, the immediate-mode GUI and
+ * its events (the GUI keeps every draw of the frame so that the host can print the screen), and
+ * the assets (Sprite, Texture2D, AudioClip, GUISkin, ParticleSystem), which hold only a name.
  */
 using System;
 using System.Collections.Generic;
@@ -127,6 +127,16 @@ namespace UnityEngine
 	{
 		public GUIStyle button = new GUIStyle();
 		public GUIStyle label = new GUIStyle();
+	}
+
+	public enum EventType { Layout, KeyDown, Repaint }
+
+	// El evento de GUI que OnGUI atiende
+	public class Event
+	{
+		public static Event current;
+		public EventType type;
+		public KeyCode keyCode;
 	}
 
 	// Los rectangulos tienen su origen arriba a la izquierda

@@ -1,7 +1,7 @@
 /*
  * Stand-in for Unity's engine: the player loop. Motor runs one frame in Unity's order (Start,
- * 2D contacts, Update, coroutines, OnGUI, destroys, a pending level load) and finds the message
- * methods by name as Unity does. Beside it the engine's statics: Time, Screen, Input, Application,
+ * 2D contacts, Update, coroutines, OnGUI once for each GUI event, destroys, a pending level load)
+ * and finds the message methods by name as Unity does. Beside it the engine's statics: Time, Screen, Input, Application,
  * Resources, Debug, PlayerPrefs (kept in a file), coroutines and WaitForSeconds.
  */
 using System;
@@ -71,15 +71,20 @@ namespace UnityEngine
 			{
 				c.Paso();
 			}
-			GUI.dibujos.Clear();
-			foreach (MonoBehaviour m in Comportamientos())
+			// OnGUI una vez por evento: el de la entrada del fotograma y el repintado; Input no cambia entre los dos
+			foreach (EventType tipo in new[] { Input.teclas.Count > 0 ? EventType.KeyDown : EventType.Layout, EventType.Repaint })
 			{
-				if (m.iniciado && m.Vivo()) Mensaje(m, "OnGUI");
+				Event.current = new Event { type = tipo, keyCode = Input.teclas.FirstOrDefault() };
+				GUI.dibujos.Clear();
+				foreach (MonoBehaviour m in Comportamientos())
+				{
+					if (m.iniciado && m.Vivo()) Mensaje(m, "OnGUI");
+				}
+				GUI.clic = null;
+				GUI.tecleado = null;
 			}
 			Input.toques.Clear();
 			Input.teclas.Clear();
-			GUI.clic = null;
-			GUI.tecleado = null;
 			foreach (Destruccion d in destrucciones.ToList())
 			{
 				d.tiempo -= Time.deltaTime;
