@@ -85,8 +85,14 @@ public class InicioTests
 		Assert.Contains("Label \"7\" (150, 200, 130, 30)", pagina);
 		Assert.Contains("Label \"4.75\" (366, 140, 130, 30)", pagina);
 		Assert.Contains("Label \"9\" (366, 200, 130, 30)", pagina);
+		VuelveAlInicio("click 320 120");
+	}
+
+	// BACK vuelve a la pagina de inicio, y Escape tambien, sin salir del juego
+	static void VuelveAlInicio(string boton)
+	{
 		Assert.Contains("Button \"PLAY\"", Juego.Ordenes("click 590 340", "wait 0.1", "screen"));
-		Juego.Ordenes("click 320 120", "wait 0.1");
+		Juego.Ordenes(boton, "wait 0.1");
 		string vuelta = Juego.Ordenes("key Escape", "wait 0.1", "screen");
 		Assert.Contains("Button \"PLAY\"", vuelta);
 		Assert.DoesNotContain("Application.Quit", vuelta);
@@ -97,11 +103,7 @@ public class InicioTests
 	{
 		string pagina = Juego.Menu("click 320 210");
 		Assert.Contains("las lagrimas...\n¡Y muchas mas novedades!", pagina);
-		Assert.Contains("Button \"PLAY\"", Juego.Ordenes("click 590 340", "wait 0.1", "screen"));
-		Juego.Ordenes("click 320 210", "wait 0.1");
-		string vuelta = Juego.Ordenes("key Escape", "wait 0.1", "screen");
-		Assert.Contains("Button \"PLAY\"", vuelta);
-		Assert.DoesNotContain("Application.Quit", vuelta);
+		VuelveAlInicio("click 320 210");
 	}
 
 	[Fact]
