@@ -1,8 +1,9 @@
 /*
  * Stand-in for Unity's engine: the player loop. Motor runs one frame in Unity's order (Start,
  * 2D contacts, Update, coroutines, OnGUI once for each GUI event, destroys, a pending level load)
- * and finds the message methods by name as Unity does. Beside it the engine's statics: Time, Screen, Input, Application,
- * Resources, Debug, PlayerPrefs (kept in a file), coroutines and WaitForSeconds.
+ * and finds the message methods by name as Unity does. Beside it the engine's statics: Time,
+ * Screen, Input, Application, Resources, Debug, PlayerPrefs (kept in a file), coroutines and
+ * WaitForSeconds.
  */
 using System;
 using System.Collections;
