@@ -15,8 +15,8 @@ public class VidasScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		HealthScript x = GetComponent<HealthScript>();
-		vidas = x.hp;
+		HealthScript healthScript = GetComponent<HealthScript>();
+		vidas = healthScript.hp;
 	}
 	
 	void OnGUI () {

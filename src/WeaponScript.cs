@@ -24,8 +24,8 @@ public class WeaponScript : MonoBehaviour
 	{
 	        if (CanAttack) {
 	        	if (this.gameObject.tag == "Player") {
-		        	LagrimasScript x = GetComponent<LagrimasScript>();
-					if (x.lagrimas > 0) {
+		        	LagrimasScript lagrimasScript = GetComponent<LagrimasScript>();
+					if (lagrimasScript.lagrimas > 0) {
 						SoundEffectsHelper.Instance.MakePlayerShotSound();
 						shootCooldown = shootingRate;
 						
@@ -43,9 +43,9 @@ public class WeaponScript : MonoBehaviour
 						{
 						    move.direction = this.transform.right;
 						}
-						x.lagrimas--;
+						lagrimasScript.lagrimas--;
 					}
-					else if (x.lagrimas <= 0) {
+					else if (lagrimasScript.lagrimas <= 0) {
 						SoundEffectsHelper.Instance.MakePlayerNoShotSound();
 					}
 				}
