@@ -50,7 +50,7 @@ public class CreateEnemysScript : MonoBehaviour {
 			{
 				// The integer overload leaves out the maximum, so with bounds 1 and 3 the choice
 				// is 1 or 2.
-				enemigo = (int)Random.Range(enemigoMin, enemigoMax);
+				enemigo = Random.Range(enemigoMin, enemigoMax);
 				enemigoY = Random.Range(-5.54f, 5.54f);
 				
 				switch(enemigo)
